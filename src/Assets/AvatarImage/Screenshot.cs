@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Screenshot : MonoBehaviour {
+  
+	public GameObject SavingP;
+	string hey;
+	
+	public void takeScreenshot() {
+		takeScreenshot(false);
+	}
+	
+	public void takeScreenshotAndShare() {
+		takeScreenshot(true);	
+	}
+	
+	public void takeScreenshot(bool share) {
+		try{
+			StartCoroutine(_takeScreenshot(share));
+		}
+		catch (Exception e){
+
+		}
+	}
+
+	IEnumerator _takeScreenshot(bool share)	{
+		//We should only read the screen buffer after rendering is complete
+		yield return new WaitForEndOfFrame();
+
+
+// Create a texture the size of the screen
+        int width = Screen.width;
+        int height = Screen.height;
+        Texture2D screenShot = new Texture2D (width, height);
+
+        // Read the screen into the texture
+        screenShot.ReadPixels (new Rect (0, 0, width, height), 0, 0);
+		screenShot.Apply();
+
+		try{
+
+			saveScreenshot(screenShot);
+			Debug.Log("saveddddd");
+		}
+		catch {
+			Debug.Log("saveddddddddddd NE");
+		}
+		if(share){
+			Sharing.share();
+		}
+	}
+	
+	string saveTMPFile(Texture2D screenShot) {
+		Debug.Log ("Application.dataPath = " + Application.dataPath);
+		Debug.Log ("Application.persistentDataPath = " + Application.persistentDataPath);
+		try{
+			byte[] bytes = screenShot.EncodeToPNG();
+			File.WriteAllBytes(Application.persistentDataPath 
+                + "/temp_screen.png", bytes);
+			hey = Application.persistentDataPath 
+                + "/temp_screen.png";
+		}catch{
+		     Debug.Log ("saveTMPFile ERROR2");
+		}
+		Debug.Log("saveTMPFile 3");
+		return hey;
+	}
+
+	void saveScreenshot(Texture2D screenShot)
+	{
+		ImagePickerInterface ii = GameObject.Find("_Gallery").GetComponent<ImagePickerInterface>();
+		ii.saveImageToGallery(screenShot);
+		StartCoroutine(save());
+	}
+	IEnumerator save()
+	{
+		yield return new WaitForSeconds(1.5f);
+	}
+}
