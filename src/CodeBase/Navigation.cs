@@ -1,3 +1,4 @@
+using AMAnalytics = AnalyticsManager.AnalyticsManager;
 using UnityEngine;
 using AlraTec;
 

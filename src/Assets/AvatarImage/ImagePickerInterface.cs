@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 
 public class ImagePickerInterface : MonoBehaviour {
@@ -86,6 +85,8 @@ public class ImagePickerInterface : MonoBehaviour {
 	}
 
 	void OnImageLoaded( Texture2D tex ) {
+		isImageLoaded = true;
+		alowLoad = true;
 	}
 
 	void GetImage() {

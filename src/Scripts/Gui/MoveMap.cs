@@ -20,7 +20,7 @@ public class MoveMap : MonoBehaviour {
 
     private void Update() {
         if (!(GameVars.isOver || GameVars.PauseCheck)
-            && GameVars.mouseState == GameVars.MouseStates.ONMAP) {
+            && GameVars.mouseState == GameVars.MouseStates.Default) {
             var movedLeft = false;
             if (Input.GetKey(KeyCode.LeftArrow) || ((Input.GetAxis("Mouse X") < 0f) && Input.GetMouseButton(0))) {
                 if (CamEdges[0].transform.position.x > BackEdges[0].transform.position.x) {

@@ -38,6 +38,7 @@ public class InAppScript : MonoBehaviour {
 			PlayerPrefs.SetInt("gemS", PlayerPrefs.GetInt("gemS") + 100);
 			CrystallsCount = PlayerPrefs.GetInt("gemS");
             BombsCount = FreezesCount = AurasCount = 5;
+            SaveSettings();
         }
         else {
             print("Load settings.");
@@ -74,7 +75,7 @@ public class InAppScript : MonoBehaviour {
 
     public static void SaveSettings() {
         PlayerPrefs.SetInt("FirstLaunch", FirstLaunch);
-		PlayerPrefs.SetInt("Crystall", CrystallsCount);
+		PlayerPrefs.SetInt("gemS", CrystallsCount);
         PlayerPrefs.SetInt("Bomb", BombsCount);
         PlayerPrefs.SetInt("Freeze", FreezesCount);
         PlayerPrefs.SetInt("Aura", AurasCount);

@@ -129,6 +129,7 @@ public class TurretMenu : MonoBehaviour {
 			}else{
 
 				NGUITools.Destroy(obj);
+				GameVars.mouseState = GameVars.MouseStates.Default;
 
 			}
 

@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The engine's state is static: the tests run one at a time.
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+// Starts the game through the host as a player would, each test with its own saved data and settings.
+public static class Play
+{
+	static readonly string[] Settings = { "UNITY_SYSTEM_LANGUAGE", "UNITY_PLATFORM", "IMAGE_PICKER_FILE", "ANDROID_EXTERNAL_STORAGE" };
+
+	/// <summary>A first launch with no saved data; settings as "NAME=value".</summary>
+	public static string Fresh (params string[] settings)
+	{
+		string dir = Path.Combine (Path.GetTempPath (), "dtt-tests", Guid.NewGuid ().ToString ("N"));
+		Environment.SetEnvironmentVariable ("UNITY_PERSISTENT_DATA_PATH", dir);
+		foreach (string s in Settings) Environment.SetEnvironmentVariable (s, null);
+		foreach (string s in settings) Environment.SetEnvironmentVariable (s.Split ('=')[0], s.Split ('=')[1]);
+		return Restart ();
+	}
+
+	/// <summary>The game started anew on the same saved data: every static back to its first value.</summary>
+	public static string Restart ()
+	{
+		foreach (Type t in typeof(GameVars).Assembly.GetTypes ().Concat (typeof(Engine).Assembly.GetTypes ()))
+			if (!t.IsGenericTypeDefinition) t.TypeInitializer?.Invoke (null, null);
+		return Capture (Host.Start);
+	}
+
+	/// <summary>Runs host commands; returns what the game and the host printed.</summary>
+	public static string Run (params string[] commands)
+	{
+		return Capture (() => {
+			foreach (string c in commands) Host.Execute (c);
+		});
+	}
+
+	static string Capture (Action action)
+	{
+		TextWriter old = Console.Out;
+		var text = new StringWriter ();
+		Console.SetOut (text);
+		try {
+			action ();
+		} finally {
+			Console.SetOut (old);
+		}
+		return text.ToString ();
+	}
+
+	/// <summary>From the start scene into a level, its tutorial closed.</summary>
+	public static void ToLevel (string level)
+	{
+		Run ("wait 6", "click Play");
+		if (level != "Level 1") PlayerPrefs.SetInt ("GameProgress", 7);
+		Run ("load Menu", "click Play", "click " + level);
+		if (GameObject.Find ("TutorialWindow")) Run ("click Close");
+	}
+
+	public static T Get<T> (string name)
+	{
+		return Host.Find (name).GetComponent<T> ();
+	}
+
+	public static string Text (string name)
+	{
+		return Get<UILabel> (name).text;
+	}
+}
