@@ -159,7 +159,7 @@ public static class Host
 		Console.WriteLine ("scene: " + Application.loadedLevelName);
 		foreach (GameObject go in Engine.AllActive ()) {
 			UILabel label = go.GetComponent<UILabel> ();
-			if (label != null && label.text != "") Console.WriteLine ("  " + Path (go) + ": " + label.text.Replace ("\n", " "));
+			if (label != null && label.text != "" && label.alpha > 0) Console.WriteLine ("  " + Path (go) + ": " + label.text.Replace ("\n", " "));
 		}
 	}
 

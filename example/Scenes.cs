@@ -204,6 +204,7 @@ public static class Scenes
 		}).ToArray ();
 		UILabel victoryCrystals = Label ("VictoryCrystalLabel", victory, 0, -50);
 		GameObject pause = Obj ("PauseWindow", cam, -2297);
+		pause.AddComponent<UIAnimations> ();
 		UILabel pauseLabel = Label ("PauseLabel", pause, 0, 200);
 		foreach (GameObject window in new[] { lose, victory, pause }) {
 			if (window == victory) Button ("Next", window, 250, -200).AddComponent<Menu> ();
@@ -319,10 +320,11 @@ public static class Scenes
 		Counters (gm, shop, crystals, small);
 	}
 
+	// The waypoints Point1, Point2, ... as the scene lists them, last made first.
 	static void Way (string name, GameObject root, Vector2[] points)
 	{
 		GameObject way = Obj (name, root);
-		for (int i = 0; i < points.Length; i++) Box (Obj ("Point" + (i + 1), way, points[i].x, points[i].y), 20, 20);
+		for (int i = points.Length - 1; i >= 0; i--) Box (Obj ("Point" + (i + 1), way, points[i].x, points[i].y), 20, 20);
 	}
 
 	static void Base (string name, GameObject root, float y)

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -22,11 +24,22 @@ public static class Play
 		return Restart ();
 	}
 
+	// every static of the game and the engine as it stood before the first start
+	static readonly (FieldInfo, object)[] FirstValues = typeof(GameVars).Assembly.GetTypes ()
+		.Concat (typeof(Engine).Assembly.GetTypes ())
+		.Where (t => !t.IsGenericTypeDefinition)
+		.SelectMany (t => {
+			RuntimeHelpers.RunClassConstructor (t.TypeHandle);
+			return t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+		})
+		.Where (f => !f.IsLiteral && !f.IsInitOnly)
+		.Select (f => (f, f.GetValue (null)))
+		.ToArray ();
+
 	/// <summary>The game started anew on the same saved data: every static back to its first value.</summary>
 	public static string Restart ()
 	{
-		foreach (Type t in typeof(GameVars).Assembly.GetTypes ().Concat (typeof(Engine).Assembly.GetTypes ()))
-			if (!t.IsGenericTypeDefinition) t.TypeInitializer?.Invoke (null, null);
+		foreach (var (field, value) in FirstValues) field.SetValue (null, value);
 		return Capture (Host.Start);
 	}
 
