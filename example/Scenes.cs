@@ -402,7 +402,7 @@ public static class Scenes
 		GameObject stats = Obj ("StatsWindow", w, 0, 150, null, false);
 		GameObject spot = Obj ("TowerSpot", w, 0, -80);
 		Sprite (spot, "towerspot");
-		sell.AddComponent<TurretMenu> ();
+		Add<TurretMenu> (sell, m => m.TowerSpot = Art ("towerspot"));
 		Add<TurretMenu> (upgrade, m => m.StatsWindow = stats);
 		Add<InfoWindow> (w, i => {
 			i.StatsWindow = stats; i.TowerSpot = spot; i.UpdateCost = cost;
