@@ -82,9 +82,13 @@ public class LevelTests
 		GameObject coin = Engine.AllActive ().First (o => o.name == "Coin(Clone)");
 		Assert.Equal ("" + price, coin.transform.GetChild (0).GetComponent<UILabel> ().text);
 		Assert.True (Play.Get<AudioSource> ("deathSound").isPlaying);
-		Assert.True (Engine.AllActive ().Any (o => o.name == "Boom(Clone)"));
+		Assert.Contains (Engine.AllActive (), o => o.name == "Boom(Clone)");
 		Play.Run ("wait 1.1");
 		Assert.False (Engine.AllActive ().Any (o => o.name == "Boom(Clone)" || o.name == "Coin(Clone)"));
+		Assert.True (Play.Get<AudioSource> ("enemy1_source").isPlaying);
+		foreach (GameObject e in GameVars.EnemyList.Where (e => e.name == "Enemy1(Clone)")) e.GetComponent<EnemyHP> ().curHP = 0;
+		Play.Run ("wait 0.1");
+		Assert.False (Play.Get<AudioSource> ("enemy1_source").isPlaying);
 	}
 
 	[Fact]

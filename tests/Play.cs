@@ -51,7 +51,7 @@ public static class Play
 		});
 	}
 
-	static string Capture (Action action)
+	public static string Capture (Action action)
 	{
 		TextWriter old = Console.Out;
 		var text = new StringWriter ();
