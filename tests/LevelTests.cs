@@ -56,6 +56,11 @@ public class LevelTests
 		Assert.All (GameVars.EnemyList, e => Assert.Contains (e.name, new[] { "Enemy1(Clone)", "Enemy2(Clone)" }));
 		Assert.Equal (0, GameVars.waveNumber);
 		Assert.Equal (3, SpawnerAI.RandomUnits);
+		Play.Run ("wait 0.02");
+		Assert.All (GameVars.EnemyList, e => Assert.Equal (e.GetComponent<EnemyAI> ().spawnPoint.name == "spawnPoint1" ? "Base1" : "Base2", e.GetComponent<EnemyAI> ().Base.name));
+		GameVars.EnemyList[0].GetComponent<EnemyHP> ().curHP = 0;
+		Play.Run ("wait 0.02");
+		Assert.Equal (5000, GameVars.PlayerMoney);
 	}
 
 	[Fact]
@@ -74,9 +79,10 @@ public class LevelTests
 		Assert.Equal (425, GameVars.PlayerMoney);
 
 		GameObject enemy = GameVars.EnemyList.Last ();
-		float price = enemy.GetComponent<EnemyAI> ().EnemyPrice;
+		float price = enemy.GetComponent<EnemyAI> ().EnemyPrice, timer = GameVars.waveDelayTimer;
 		enemy.GetComponent<EnemyHP> ().ChangeHP (-1000);
 		Play.Run ("wait 0.04");
+		Assert.Equal (timer + 1 - 0.04f * 5, GameVars.waveDelayTimer, 3);
 		Assert.Equal (425 + price, GameVars.PlayerMoney);
 		Assert.False (enemy);
 		GameObject coin = Engine.AllActive ().First (o => o.name == "Coin(Clone)");

@@ -134,6 +134,8 @@ public class TowerTests
 		Play.ToLevel ("Level 1");
 		Play.Run ("drag Tower1 TowerPlace");
 		GameVars.PlayerMoney = 99;
+		Play.Run ("click Tower1(Clone)", "click Tower1(Clone)");
+		Assert.False (TurretMenu.CurrentInfoWindow);
 		Play.Run ("click Tower1(Clone)");
 		AudioSource error = GameObject.Find ("BackUpdate").AddComponent<AudioSource> ();
 		Assert.Contains ("Not enough money for upgrade", Play.Run ("click BackUpdate"));

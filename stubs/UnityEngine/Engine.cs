@@ -351,10 +351,10 @@ namespace UnityEngine
 		public static bool GetMouseButton (int button) { return button == 0 && mouseHeld; }
 		public static bool GetMouseButtonDown (int button) { return button == 0 && mouseDown; }
 
+		/// <summary>"Mouse X": how far the mouse moved this frame.</summary>
 		public static float GetAxis (string axis)
 		{
-			Vector3 d = mousePosition - lastMouse;
-			return axis == "Mouse X" ? d.x * 0.1f : axis == "Mouse Y" ? d.y * 0.1f : 0;
+			return axis == "Mouse X" ? (mousePosition.x - lastMouse.x) * 0.1f : 0;
 		}
 
 		public static void PressKey (KeyCode key) { held.Add (key); down.Add (key); }

@@ -24,7 +24,6 @@ namespace UnityEngine
 
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
-		public static Vector3 operator - (Vector3 a) { return new Vector3 (-a.x, -a.y, -a.z); }
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator * (float d, Vector3 a) { return a * d; }
 		public static Vector3 operator / (Vector3 a, float d) { return new Vector3 (a.x / d, a.y / d, a.z / d); }
@@ -35,7 +34,6 @@ namespace UnityEngine
 
 		public static Vector3 Scale (Vector3 a, Vector3 b) { return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static float Dot (Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 
 		public static Vector3 Cross (Vector3 a, Vector3 b)
 		{
@@ -154,9 +152,6 @@ namespace UnityEngine
 			float m = (float)Math.Sqrt (x * x + y * y + z * z + w * w);
 			return m < 1e-6f ? identity : new Quaternion (x / m, y / m, z / m, w / m);
 		}
-
-		/// <summary>The angle about z in degrees, as the host shows it.</summary>
-		public float zAngle { get { Quaternion q = Normalized (); return (float)(Math.Atan2 (2 * (q.w * q.z + q.x * q.y), 1 - 2 * (q.y * q.y + q.z * q.z)) * 180 / Math.PI); } }
 	}
 
 	public struct Color
@@ -172,7 +167,6 @@ namespace UnityEngine
 		public static Color red { get { return new Color (1, 0, 0); } }
 		public static Color green { get { return new Color (0, 1, 0); } }
 		public static Color grey { get { return new Color (0.5f, 0.5f, 0.5f); } }
-		public static Color black { get { return new Color (0, 0, 0); } }
 
 		public static Color Lerp (Color x, Color y, float t)
 		{
