@@ -165,8 +165,9 @@ public static class Host
 
 	static string Path (GameObject go)
 	{
-		Transform p = go.transform.parent;
-		return p == null || p.name == "UI Root" || p.name == "Camera" ? go.name : p.name + "/" + go.name;
+		string path = go.name;
+		for (Transform p = go.transform.parent; p != null && p.name != "UI Root" && p.name != "Camera"; p = p.parent) path = p.name + "/" + path;
+		return path;
 	}
 
 	static Vector3 ScreenPoint (GameObject go)
