@@ -118,7 +118,7 @@ namespace UnityEngine
 		internal static void Register (Component c)
 		{
 			if (c is MonoBehaviour b) behaviours.Add (b);
-			if (c is Collider col) Physics.colliders.Add (col);
+			if (c is Collider col) Physics.Add (col);
 		}
 
 		internal static void Awake (Component c)
@@ -180,7 +180,7 @@ namespace UnityEngine
 			map[original] = copy;
 			map[original.transform] = t;
 			foreach (Component c in original.components.Where (c => !(c is Transform) && !c.destroyed)) {
-				var clone = (Component)c.MemberwiseCloneObject ();
+				var clone = (Component)c.Clone ();
 				clone.gameObject = copy;
 				if (clone is MonoBehaviour b) b.awoken = b.started = false;
 				copy.components.Add (clone);
@@ -193,11 +193,6 @@ namespace UnityEngine
 				cc.transform.localScale = child.localScale;
 			}
 			return copy;
-		}
-
-		static object MemberwiseCloneObject (this Object o)
-		{
-			return typeof(object).GetMethod ("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke (o, null);
 		}
 
 		static void Remap (Component c, Dictionary<Object, Object> map)

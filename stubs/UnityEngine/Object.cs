@@ -42,6 +42,11 @@ namespace UnityEngine
 			return name + " (" + GetType ().Name + ")";
 		}
 
+		internal Object Clone ()
+		{
+			return (Object)MemberwiseClone ();
+		}
+
 		public static Object Instantiate (Object original)
 		{
 			GameObject go = original as GameObject ?? ((Component)original).gameObject;

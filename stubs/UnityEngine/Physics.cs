@@ -9,6 +9,7 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
+		internal int id;
 
 		public virtual Bounds bounds { get { return new Bounds (transform.position, Vector3.zero); } }
 
@@ -50,6 +51,14 @@ namespace UnityEngine
 	public static class Physics
 	{
 		internal static List<Collider> colliders = new List<Collider> ();
+		static int made;
+
+		internal static void Add (Collider c)
+		{
+			c.id = ++made;
+			colliders.Add (c);
+		}
+
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)> ();
 
 		internal static void Reset ()
@@ -75,7 +84,7 @@ namespace UnityEngine
 				if (!a.gameObject.GetComponents<MonoBehaviour> ().Any (HasTrigger)) continue;
 				foreach (Collider b in live) {
 					if (a == b || a.gameObject == b.gameObject || !Overlap (bounds[a], bounds[b])) continue;
-					var pair = a.GetHashCode () < b.GetHashCode () ? (a, b) : (b, a);
+					var pair = a.id < b.id ? (a, b) : (b, a);
 					if (now.Add (pair) && !touching.Contains (pair)) entered.Add (pair);
 				}
 			}
