@@ -144,7 +144,6 @@ public static class Scenes
 		GameObject gm = Obj ("_GM");
 		GameObject cam;
 		GameObject root = Root (out cam);
-		Audio (cam, "level_music");
 		GameObject prefabs = Obj ("Prefabs", null, 0, 0, null, false);
 		GameObject[] towers = Enumerable.Range (1, 6).Select (i => Tower (i, prefabs, root)).ToArray ();
 		GameObject[] enemies = Enumerable.Range (1, 14).Select (i => Enemy (i, prefabs)).ToArray ();

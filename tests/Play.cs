@@ -73,6 +73,13 @@ public static class Play
 		if (GameObject.Find ("TutorialWindow")) Run ("click Close");
 	}
 
+	/// <summary>Lets the game run frame by frame until done, for at most that many seconds.</summary>
+	public static bool Until (Func<bool> done, float seconds)
+	{
+		for (float t = 0; t < seconds && !done (); t += Engine.FrameTime) Run ("wait " + Engine.FrameTime);
+		return done ();
+	}
+
 	public static T Get<T> (string name)
 	{
 		return Host.Find (name).GetComponent<T> ();

@@ -51,14 +51,12 @@ public class TowerTests
 		Play.Run ("drag Tower2 TowerPlace", "click NextWave");
 		TurretAI ai = GameObject.Find ("Tower2(Clone)").GetComponent<TurretAI> ();
 		EnemyHP first = GameVars.EnemyList[0].GetComponent<EnemyHP> ();
-		bool shot = false, reloaded = false;
-		for (int i = 0; i < 1000 && !reloaded; i++) {
-			Play.Run ("wait 0.02");
+		bool shot = false;
+		Assert.True (Play.Until (() => {
 			shot |= Engine.AllActive ().Any (o => o.GetComponent<BulletAI> () != null);
-			reloaded |= ai.reloadTimer > 0 && ai.reloadBarChanged && ai.reloadBarChanged.activeSelf;
-		}
+			return ai.reloadTimer > 0 && ai.reloadBarChanged && ai.reloadBarChanged.activeSelf;
+		}, 20));
 		Assert.True (shot);
-		Assert.True (reloaded);
 		Assert.True (!first || first.curHP < first.maxHP);
 		Assert.True (GameVars.killedEnemies > 0);
 		Assert.NotEqual (Quaternion.identity.w, ai.transform.rotation.w);
@@ -71,11 +69,8 @@ public class TowerTests
 		Play.ToLevel ("Level 1");
 		Play.Run ("drag Tower3 TowerPlace#2", "click NextWave");
 		TurretAI ai = GameObject.Find ("Tower3(Clone)").GetComponent<TurretAI> ();
-		GameObject target = null;
-		for (int i = 0; i < 1500 && target == null; i++) {
-			Play.Run ("wait 0.02");
-			target = ai.currentTarget;
-		}
+		Assert.True (Play.Until (() => ai.currentTarget, 30));
+		GameObject target = ai.currentTarget;
 		float hp = target.GetComponent<EnemyHP> ().curHP;
 		Play.Run ("wait 0.5");
 		Assert.True (ai.Bullet.activeSelf);
