@@ -132,8 +132,8 @@ public static class Scenes
 		});
 	}
 
-	static readonly Vector2[] Path1 = { new Vector2 (-1100, 150), new Vector2 (-300, 150), new Vector2 (-300, -100), new Vector2 (400, -100), new Vector2 (400, 150), new Vector2 (1150, 150) };
-	static readonly Vector2[] Path2 = { new Vector2 (-1100, -250), new Vector2 (600, -250), new Vector2 (1150, -250) };
+	static readonly Vector2[] Path1 = { new Vector2 (-1100, 150), new Vector2 (-300, 150), new Vector2 (-300, -100), new Vector2 (400, -100), new Vector2 (400, 150), new Vector2 (1250, 150) };
+	static readonly Vector2[] Path2 = { new Vector2 (-1100, -250), new Vector2 (600, -250), new Vector2 (1250, -250) };
 	static readonly Vector2[] Places = { new Vector2 (-450, 70), new Vector2 (-200, 30), new Vector2 (100, -20), new Vector2 (480, 30), new Vector2 (800, 70) };
 	static readonly Vector2[] Places2 = { new Vector2 (-400, -330), new Vector2 (200, -330) };
 
