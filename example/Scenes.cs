@@ -145,8 +145,14 @@ public static class Scenes
 		GameObject cam;
 		GameObject root = Root (out cam);
 		GameObject prefabs = Obj ("Prefabs", null, 0, 0, null, false);
-		GameObject[] towers = Enumerable.Range (1, 6).Select (i => Tower (i, prefabs, root)).ToArray ();
-		GameObject[] enemies = Enumerable.Range (1, 14).Select (i => Enemy (i, prefabs)).ToArray ();
+		GameObject infoWindow = InfoWindow (prefabs), radius = Radius ("Radius", prefabs);
+		GameObject[] towers = Enumerable.Range (1, 6).Select (i => Tower (i, prefabs, root, infoWindow, radius)).ToArray ();
+		GameObject ice = Obj ("IceColb", prefabs, 0, 0, null, false);
+		Sprite (ice, "ice_colb");
+		GameObject boom = Obj ("Boom", prefabs, 0, 0, null, false);
+		boom.AddComponent<UI2DSprite> ();
+		boom.AddComponent<DeathSoundScript> ();
+		GameObject[] enemies = Enumerable.Range (1, 14).Select (i => Enemy (i, prefabs, ice, boom)).ToArray ();
 
 		// the map: background with its edges, tower places, paths, spawn points, bases and finishes
 		GameObject camLeft = Obj ("CamLeft", cam, -ScreenHalfWidth), camRight = Obj ("CamRight", cam, ScreenHalfWidth);
@@ -177,13 +183,13 @@ public static class Scenes
 		Sprite (bombRadius, "bomb_radius", 72, 72);
 		GameObject bomb = Obj ("Bomb", root, 0, 400, null, false);
 		Sprite (bomb, "bomb", 40, 40);
-		GameObject boom = Obj ("BombAnimation", bombRadius, 0, 0, null, false);
-		Sprite (boom, "bomb_boom");
+		GameObject bombBoom = Obj ("BombAnimation", bombRadius, 0, 0, null, false);
+		Sprite (bombBoom, "bomb_boom");
 		Add<MoveMap> (map, m => {
 			m.cam = cam.GetComponent<Camera> ();
 			m.BackEdges = new[] { backLeft, backRight };
 			m.CamEdges = new[] { camLeft, camRight };
-			m.Bomb = bomb; m.BombRadius = bombRadius; m.BombAnimation = boom;
+			m.Bomb = bomb; m.BombRadius = bombRadius; m.BombAnimation = bombBoom;
 			m.BombSound = Audio (bomb, "explosion");
 		});
 
@@ -336,7 +342,7 @@ public static class Scenes
 	static readonly float[] TowerPrices = { 50, 75, 150, 45, 50, 90 };
 
 	// Towers 1-6: their sprites for five levels, fire, bullet (a beam for Tower3), reload bar, aura.
-	static GameObject Tower (int type, GameObject prefabs, GameObject root)
+	static GameObject Tower (int type, GameObject prefabs, GameObject root, GameObject infoWindow, GameObject radius)
 	{
 		GameObject t = Obj ("Tower" + type, prefabs);
 		Sprite (t, "tower" + type + "_1", 80, 80);
@@ -374,9 +380,9 @@ public static class Scenes
 			m.TowerSpot = Art ("towerspot");
 			m.TowerSprite = Art ("towerspot_built");
 			m.GreenRedSpots = new[] { Art ("spot_green"), Art ("spot_red") };
-			m.InfoWindow = InfoWindow (prefabs);
+			m.InfoWindow = infoWindow;
 			m.Root = root;
-			m.Radius = Radius ("Radius", prefabs);
+			m.Radius = radius;
 		});
 		return t;
 	}
@@ -426,18 +432,13 @@ public static class Scenes
 		{ 1000, 1.5f, 100, 50 }, { 180, 4, 22, 10 }, { 220, 3.5f, 26, 10 }, { 400, 2.5f, 40, 15 },
 	};
 
-	static GameObject Enemy (int type, GameObject prefabs)
+	static GameObject Enemy (int type, GameObject prefabs, GameObject ice, GameObject boom)
 	{
 		GameObject e = Obj ("Enemy" + type, prefabs, 0, 0, "enemy");
 		Sprite (e, "enemy" + type, 60, 60).depth = 3;
 		Box (e, 60, 60);
 		GameObject hpBar = Obj ("HpBar", e, 0, 40);
 		Sprite (hpBar, "hp_bar", 50, 6);
-		GameObject ice = Obj ("IceColb", prefabs, 0, 0, null, false);
-		Sprite (ice, "ice_colb");
-		GameObject boom = Obj ("Boom", prefabs, 0, 0, null, false);
-		boom.AddComponent<UI2DSprite> ();
-		boom.AddComponent<DeathSoundScript> ();
 		Add<EnemyAI> (e, ai => {
 			ai.CurrentSpeed = EnemyStats[type - 1, 1];
 			ai.EnemyPrice = EnemyStats[type - 1, 2];
