@@ -65,6 +65,18 @@ public class BonusTests
 	}
 
 	[Fact]
+	public void ABombCancelledByASecondClickIsNotThrown ()
+	{
+		LevelWithEnemies ();
+		GameObject near = GameVars.EnemyList[0];
+		Play.Run ("click BonusBomb", "click BonusBomb");
+		Assert.False (Menu.IsBombActive);
+		Play.Run ("tap Enemy1(Clone)", "wait 0.5");
+		Assert.True (near);
+		Assert.Equal (5, InAppScript.BombsCount);
+	}
+
+	[Fact]
 	public void ResetCooldownsCostsAHundredOnlyWhenAButtonIsCooling ()
 	{
 		LevelWithEnemies ();

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -41,6 +43,20 @@ public class MenuTests
 		Play.Run ("wait 6", "click Play", "click Level 1");
 		Assert.False (GameObject.Find ("TutorialWindow"));
 		Assert.Equal (1, Time.timeScale);
+	}
+
+	[Fact]
+	public void AConfigThatUnlocksOpensEveryLevelWhateverTheProgress ()
+	{
+		string data = Path.Combine (Path.GetTempPath (), "dtt-tests", Guid.NewGuid ().ToString ("N"));
+		string shipped = File.ReadAllText (Path.Combine (Application.dataPath, "StreamingAssets", "am_config.json"));
+		Directory.CreateDirectory (Path.Combine (data, "StreamingAssets"));
+		File.WriteAllText (Path.Combine (data, "StreamingAssets", "am_config.json"), shipped.Replace ("\"unlock\": false", "\"unlock\": true"));
+		Play.Fresh ("UNITY_DATA_PATH=" + data);
+		Play.Run ("wait 6", "click Play");
+		Assert.All (new[] { "Level 2", "Level 5", "Level 7" }, level => Assert.True (Play.Get<Collider> (level).enabled));
+		Play.Run ("click Level 7");
+		Assert.Equal ("Level 7", Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -12,7 +12,7 @@ using Xunit;
 // Starts the game through the host as a player would, each test with its own saved data and settings.
 public static class Play
 {
-	static readonly string[] Settings = { "UNITY_SYSTEM_LANGUAGE", "UNITY_PLATFORM", "IMAGE_PICKER_FILE", "ANDROID_EXTERNAL_STORAGE" };
+	static readonly string[] Settings = { "UNITY_SYSTEM_LANGUAGE", "UNITY_PLATFORM", "IMAGE_PICKER_FILE", "ANDROID_EXTERNAL_STORAGE", "UNITY_DATA_PATH" };
 
 	/// <summary>A first launch with no saved data; settings as "NAME=value".</summary>
 	public static string Fresh (params string[] settings)

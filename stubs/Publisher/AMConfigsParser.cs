@@ -17,6 +17,7 @@ namespace AMConfigsParser
 		public bool hasBanner;
 		public string build_type = "";
 		public string[] language = new string[0];
+		public bool unlock;
 	}
 
 	public static class AMBuildParamsInside
@@ -40,6 +41,7 @@ namespace AMConfigsParser
 			if (config == null) {
 				string path = Path.Combine (Application.dataPath, "StreamingAssets", "am_config.json");
 				config = JsonSerializer.Deserialize<Config> (File.ReadAllText (path), new JsonSerializerOptions { IncludeFields = true });
+				AMBuildParamsInside.unlock = config.buildParams.unlock;
 			}
 			callback ();
 		}

@@ -196,6 +196,7 @@ public class Menu : MonoBehaviour {
                     }
                     else {
                         BombRadius.SetActive(false);
+                        IsBombActive = false;
                     }
                 }
                 break;
