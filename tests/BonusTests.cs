@@ -17,7 +17,7 @@ public class BonusTests
 		LevelWithEnemies ();
 		Play.Run ("click BonusIce", "wait 0.1");
 		Assert.All (GameVars.EnemyList, e => Assert.Equal (0, e.GetComponent<EnemyAI> ().CurrentSpeed));
-		Assert.All (GameVars.EnemyList, e => Assert.True (e.GetComponent<EnemyAI> ().IceColb.activeSelf));
+		Assert.All (GameVars.EnemyList, e => Assert.True (e.GetComponent<EnemyAI> ().IceColb.activeInHierarchy));
 		Vector3 where = GameVars.EnemyList[0].transform.localPosition;
 		Play.Run ("wait 1");
 		Assert.Equal (where, GameVars.EnemyList[0].transform.localPosition);
@@ -40,11 +40,11 @@ public class BonusTests
 		Play.Run ("click BonusAura");
 		Assert.Equal (34, ai.Damage);
 		Assert.Equal (15, ai.attackSpeed);
-		Assert.True (ai.BonusAura.activeSelf);
+		Assert.True (ai.BonusAura.activeInHierarchy);
 		Play.Run ("wait 10.1");
 		Assert.Equal (17, ai.Damage);
 		Assert.Equal (10, ai.attackSpeed);
-		Assert.False (ai.BonusAura.activeSelf);
+		Assert.False (ai.BonusAura.activeInHierarchy);
 	}
 
 	[Fact]

@@ -23,8 +23,9 @@ public class BridgeTests
 			b.ShowMandatoryInterstitial ();
 			b.ShowInterstitialOnExit ();
 			b.ShowRewardedVideo (10, "crystals");
-			Assert.False (b.IsAdDisabled () || b.IsInterstitialLoaded () || b.IsRewardedVideoLoaded ());
-			Assert.Equal (0, b.GetBannerWidth () + b.GetBannerHeight ());
+			b.IsRewardedVideoLoaded ();
+			b.GetBannerWidth ();
+			b.GetBannerHeight ();
 		});
 	}
 

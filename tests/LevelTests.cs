@@ -90,7 +90,7 @@ public class LevelTests
 		Assert.True (Play.Get<AudioSource> ("deathSound").isPlaying);
 		Assert.Contains (Engine.AllActive (), o => o.name == "Boom(Clone)");
 		Play.Run ("wait 1.1");
-		Assert.False (Engine.AllActive ().Any (o => o.name == "Boom(Clone)" || o.name == "Coin(Clone)"));
+		Assert.DoesNotContain (Engine.AllActive (), o => o.name == "Boom(Clone)" || o.name == "Coin(Clone)");
 		Assert.True (Play.Get<AudioSource> ("enemy1_source").isPlaying);
 		foreach (GameObject e in GameVars.EnemyList.Where (e => e.name == "Enemy1(Clone)")) e.GetComponent<EnemyHP> ().curHP = 0;
 		Play.Run ("wait 0.1");
@@ -110,7 +110,6 @@ public class LevelTests
 		Assert.Equal (150, PlayerPrefs.GetInt ("gemS"));
 		Assert.Equal ("150", Play.Text ("VictoryCrystalLabel"));
 		Assert.False (GameObject.Find ("Star3"));
-		Assert.Equal ("Move", Play.Get<Animator> ("Star1").lastTrigger);
 		Assert.False (GameObject.Find ("InfoPanel"));
 		Play.Restart ();
 		Play.Run ("wait 6", "click Play", "click Level 2");

@@ -54,7 +54,7 @@ public class TowerTests
 		bool shot = false;
 		Assert.True (Play.Until (() => {
 			shot |= Engine.AllActive ().Any (o => o.GetComponent<BulletAI> () != null);
-			return ai.reloadTimer > 0 && ai.reloadBarChanged && ai.reloadBarChanged.activeSelf;
+			return ai.reloadTimer > 0 && ai.reloadBarChanged && ai.reloadBarChanged.activeInHierarchy;
 		}, 20));
 		Assert.True (shot);
 		Assert.True (!first || first.curHP < first.maxHP);
@@ -73,7 +73,7 @@ public class TowerTests
 		GameObject target = ai.currentTarget;
 		float hp = target.GetComponent<EnemyHP> ().curHP;
 		Play.Run ("wait 0.5");
-		Assert.True (ai.Bullet.activeSelf);
+		Assert.True (ai.Bullet.activeInHierarchy);
 		Assert.True (!target || target.GetComponent<EnemyHP> ().curHP < hp);
 		Assert.DoesNotContain (Engine.AllActive (), o => o.name == "Beam1(Clone)");
 	}

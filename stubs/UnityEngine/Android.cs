@@ -128,7 +128,6 @@ namespace UnityEngine
 		public class AdEvents
 		{
 			static Dictionary<string, string> listeners = new Dictionary<string, string> ();
-			static string interstitialListener;
 
 			static void Log (string call)
 			{
@@ -160,12 +159,11 @@ namespace UnityEngine
 
 			public static bool setInterstitialListener (string gameObjectName)
 			{
-				interstitialListener = gameObjectName.Trim ();
-				Log ("setInterstitialListener " + interstitialListener);
+				Log ("setInterstitialListener " + gameObjectName.Trim ());
 				return true;
 			}
 
-			public static void removeInterstitialListener () { interstitialListener = null; Log ("removeInterstitialListener"); }
+			public static void removeInterstitialListener () { Log ("removeInterstitialListener"); }
 			public static bool isInterstitialLoaded () { Log ("isInterstitialLoaded: no"); return false; }
 			public static void showInterstitial () { Log ("showInterstitial: none loaded"); }
 			public static void showMandatoryInterstitial () { Log ("showMandatoryInterstitial: none loaded"); }

@@ -296,7 +296,6 @@ namespace UnityEngine
 				if ((r.wait is WaitForEndOfFrame) != endOfFrame || (!endOfFrame && r.frame == frame)) continue;
 				if (r.wait is WaitForSeconds && Time.time < r.until) continue;
 				if (r.wait is Coroutine c && !c.done) continue;
-				if (r.wait is WWW www && !www.isDone) continue;
 				Advance (r);
 			}
 		}

@@ -60,13 +60,11 @@ namespace UnityEngine
 		public Sprite sprite;
 	}
 
+	/// <summary>No animation is played here.</summary>
 	public class Animator : Behaviour
 	{
-		public string lastTrigger;
-
 		public void SetTrigger (string name)
 		{
-			lastTrigger = name;
 		}
 	}
 
@@ -125,7 +123,6 @@ namespace UnityEngine
 	{
 		public string url, error;
 		public byte[] bytes;
-		public bool isDone = true;
 
 		public WWW (string url)
 		{

@@ -83,7 +83,6 @@ namespace UnityEngine
 
 		public Transform transform { get { return _transform; } }
 		public string tag { get; set; }
-		public bool activeSelf { get { return active; } }
 
 		public bool activeInHierarchy {
 			get {

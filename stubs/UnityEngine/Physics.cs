@@ -19,32 +19,31 @@ namespace UnityEngine
 	public class BoxCollider : Collider
 	{
 		public Vector3 size = Vector3.one;
-		public Vector3 center;
 
 		public override Bounds bounds {
 			get {
 				Vector3 s = transform.lossyScale;
 				Vector3 ws = Vector3.Scale (size, s);
 				ws = new Vector3 (Mathf.Abs (ws.x), Mathf.Abs (ws.y), Mathf.Abs (ws.z));
-				return new Bounds (transform.position + Vector3.Scale (center, s), ws);
+				return new Bounds (transform.position, ws);
 			}
 		}
 	}
 
+	/// <summary>A ray along +z.</summary>
 	public struct Ray
 	{
-		public Vector3 origin, direction;
+		public Vector3 origin;
 
-		public Ray (Vector3 origin, Vector3 direction)
+		public Ray (Vector3 origin)
 		{
-			this.origin = origin; this.direction = direction.normalized;
+			this.origin = origin;
 		}
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
 	}
 
@@ -128,7 +127,7 @@ namespace UnityEngine
 				if (ray.origin.x < b.min.x || ray.origin.x > b.max.x || ray.origin.y < b.min.y || ray.origin.y > b.max.y) continue;
 				float d = b.min.z - ray.origin.z;
 				if (d < 0 || d > maxDistance || (found && d >= hit.distance)) continue;
-				hit = new RaycastHit { collider = c, distance = d, point = ray.origin + ray.direction * d };
+				hit = new RaycastHit { collider = c, distance = d };
 				found = true;
 			}
 			return found;
@@ -157,7 +156,7 @@ namespace UnityEngine
 		public Ray ScreenPointToRay (Vector3 p)
 		{
 			Vector3 w = ScreenToWorldPoint (p);
-			return new Ray (new Vector3 (w.x, w.y, w.z - 10), Vector3.forward);
+			return new Ray (new Vector3 (w.x, w.y, w.z - 10));
 		}
 	}
 }

@@ -10,15 +10,17 @@ namespace AlraTec
 		public static void OnCrossClicked ()
 		{
 			AlraTec.amLogger.Log ("Ad. Cross clicked");
-			if (CrossClicked != null)
+			if (CrossClicked != null) {
 				CrossClicked ();
+			}
 		}
 
 		public static void OnFinishDisableAd (bool success)
 		{
 			AlraTec.amLogger.Log ("Ad. Disable ad finished, success: " + success);
-			if (DisableAdFinished != null)
+			if (DisableAdFinished != null) {
 				DisableAdFinished (success);
+			}
 		}
 	}
 }

@@ -29,25 +29,26 @@ namespace AlraTec
 
 		static IEnumerator ShowStatuses (string[] texts, bool loop)
 		{
-			do
-			{
-				foreach (string text in texts)
-				{
-					if (ChangeStatus != null)
+			do {
+				foreach (string text in texts) {
+					if (ChangeStatus != null) {
 						ChangeStatus (text, STATUS_PERIOD);
+					}
 					yield return new WaitForSeconds (STATUS_PERIOD);
 				}
 			} while (loop);
 
-			if (EndShowStatus != null)
+			if (EndShowStatus != null) {
 				EndShowStatus ();
+			}
 		}
 
 		//показывает межстраничную рекламу при выходе, если она есть; true - если показал
 		public static bool isShowExitPopup ()
 		{
-			if (NativeBridge.IsAdDisabled () || !NativeBridge.IsInterstitialLoaded ())
+			if (NativeBridge.IsAdDisabled () || !NativeBridge.IsInterstitialLoaded ()) {
 				return false;
+			}
 
 			NativeBridge.ShowInterstitialOnExit ();
 			return true;

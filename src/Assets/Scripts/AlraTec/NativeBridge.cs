@@ -7,16 +7,14 @@ namespace AlraTec
 		static INativeBridge bridge;
 
 		//мост к платформе: Android - через Java SDK, иначе - MacBridge
-		public static INativeBridge Bridge
-		{
-			get
-			{
-				if (bridge == null)
-				{
-					if (Application.platform == RuntimePlatform.Android)
+		public static INativeBridge Bridge {
+			get {
+				if (bridge == null) {
+					if (Application.platform == RuntimePlatform.Android) {
 						bridge = new AndroidBridge ();
-					else
+					} else {
 						bridge = new MacBridge ();
+					}
 				}
 				return bridge;
 			}
