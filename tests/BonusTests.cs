@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -80,7 +79,7 @@ public class BonusTests
 	public void ResetCooldownsCostsAHundredOnlyWhenAButtonIsCooling ()
 	{
 		LevelWithEnemies ();
-		float money = GameVars.PlayerMoney = 300;
+		GameVars.PlayerMoney = 300;
 		Play.Run ("click ResetCooldowns");
 		Assert.Equal (300, GameVars.PlayerMoney);
 		Play.Run ("click BonusIce", "click BonusAura", "click ResetCooldowns");
