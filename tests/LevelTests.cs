@@ -30,9 +30,10 @@ public class LevelTests
 	{
 		Play.Fresh ();
 		Play.ToLevel ("Level 1");
-		Play.Run ("drag Tower1 TowerPlace#5", "click NextWave", "wait 0.1");
+		string log = Play.Run ("drag Tower1 TowerPlace#5", "click NextWave", "wait 0.1");
 		Assert.Equal (1, GameVars.waveNumber);
 		Assert.Equal (4, GameVars.EnemyCount);
+		Assert.Single (log.Split ('\n'), line => line.Contains ("StartLevel(Level 1, Normal)"));
 		Assert.All (GameVars.EnemyList, e => Assert.Equal ("Enemy1(Clone)", e.name));
 		Assert.Equal ("Next Wave: 89.9", Play.Text ("WaveText"));
 		Play.Run ("click NextWave", "wait 0.1");
@@ -42,6 +43,19 @@ public class LevelTests
 		Assert.Equal (2, GameVars.waveNumber);
 		Assert.Equal ("2/10", Play.Text ("WaveNumberText"));
 		Assert.True (GameVars.EnemyList.Count (e => e.name == "Enemy2(Clone)") >= 5);
+	}
+
+	[Fact]
+	public void EveryMobThatAWaveDeclaresSpawns ()
+	{
+		foreach (var (level, wave, count) in new[] { ("Level 3", 7, 82), ("Level 3", 8, 75), ("Level 6", 0, 40), ("Level 6", 1, 28) }) {
+			Play.Fresh ();
+			Play.ToLevel (level);
+			GameVars.waveNumber = SpawnerAI.Cnt = wave;
+			GameVars.waveDelayTimer = 0;
+			Play.Run ("wait 0.02");
+			Assert.Equal (count, GameVars.EnemyCount);
+		}
 	}
 
 	[Fact]
@@ -115,6 +129,21 @@ public class LevelTests
 		Play.Run ("wait 6", "click Play", "click Level 2");
 		Assert.Equal ("Level 2", Application.loadedLevelName);
 		Assert.Equal (150, InAppScript.CrystallsCount);
+	}
+
+	[Fact]
+	public void WinningAnEarlierLevelKeepsProgressAndSixtyLifeEarnsTwoStars ()
+	{
+		Play.Fresh ();
+		Play.ToLevel ("Level 1");
+		PlayerPrefs.SetInt ("GameProgress", 3);
+		GameVars.BaseLife = 60;
+		GameVars.waveNumber = 10;
+		Play.Run ("wait 1");
+		Assert.Equal (3, PlayerPrefs.GetInt ("GameProgress"));
+		Assert.True (GameObject.Find ("Star2"));
+		Assert.False (GameObject.Find ("Star3"));
+		Assert.Equal (150, PlayerPrefs.GetInt ("gemS"));
 	}
 
 	[Fact]

@@ -49,8 +49,8 @@ public class EnemyHP : MonoBehaviour {
 		}
 		else {
 			curHP += adjust;
-			hpBar.transform.localScale = new Vector3(maxBar * (curHP/maxHP), hpBar.transform.localScale.y, hpBar.transform.localScale.z);
 		}
+		hpBar.transform.localScale = new Vector3(maxBar * (curHP/maxHP), hpBar.transform.localScale.y, hpBar.transform.localScale.z);
 	}
 	
 	public virtual void ChangeHP(float adjust, int towerType){
@@ -99,7 +99,15 @@ public class EnemyHP : MonoBehaviour {
 	void OnDestroy(){
 		GameVars.EnemyList.Remove(gameObject);
 		GameVars.EnemyCount --;
-		enemySoundGameObject.GetComponent<EnemySound>().EnemiesCount --;
+		if (enemySoundGameObject != null){
+			enemySoundGameObject.GetComponent<EnemySound>().EnemiesCount --;
+		}
+		if (!deathCheck || Application.loadedLevelName == "HardLevel"){
+			Destroy(tmpCoin);
+		}
+		if (!deathCheck){
+			Destroy(deathAnimation);
+		}
 		
 		if (Application.loadedLevelName == "HardLevel"){	
 			if (GameVars.EnemyCount == 0){

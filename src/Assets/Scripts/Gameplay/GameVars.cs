@@ -101,7 +101,7 @@ public class GameVars : MonoBehaviour {
 
         LevelText.text = Words.LevelText + "" + lev;
 
-		if(LevelText.text == "HardLevel")
+		if(Application.loadedLevelName == "HardLevel")
 			LevelText.text = Words.HardLevelText;
 
         TurretMenu.ErrorSound = ErrorSound;
@@ -244,7 +244,7 @@ public class GameVars : MonoBehaviour {
                 GetComponent<AudioSource>().mute = true;
         }
 
-        if (Navigation.SoundEnabled) {
+        if (Navigation.SoundEnabled && !GameVars.PauseCheck) {
             if (ambient != null)
                 ambient.mute = false;
         }
@@ -398,7 +398,7 @@ public class GameVars : MonoBehaviour {
 
         Time.timeScale = 1;
 
-		if (BaseLife < 100 && BaseLife > 60) {
+		if (BaseLife < 100 && BaseLife >= 60) {
 			Destroy (Stars [2]);
 			PlayerPrefs.SetInt ("gemS", PlayerPrefs.GetInt ("gemS") + 50);
 			InAppScript.CrystallsCount = PlayerPrefs.GetInt ("gemS");
@@ -437,7 +437,7 @@ public class GameVars : MonoBehaviour {
 		}
 	
         if(Application.loadedLevelName != "HardLevel") {
-            PlayerPrefs.SetInt("GameProgress", int.Parse(Regex.Match(Application.loadedLevelName, @"\d").Value));
+            PlayerPrefs.SetInt("GameProgress", Mathf.Max(PlayerPrefs.GetInt("GameProgress"), int.Parse(Regex.Match(Application.loadedLevelName, @"\d").Value)));
             InAppScript.SaveSettings();
         }
 

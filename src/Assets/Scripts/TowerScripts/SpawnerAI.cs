@@ -109,7 +109,10 @@ public class SpawnerAI : MonoBehaviour
 			{
 			case 0:
 				CreateMob(Enemies[Cnt], spawnPoint, i);
-				AMAnalytics.EventManager.StartLevel (Application.loadedLevelName, "Normal");
+				if (i == 0)
+				{
+					AMAnalytics.EventManager.StartLevel (Application.loadedLevelName, "Normal");
+				}
 				break;
 			case 1:
 				if (j < 5)
@@ -188,7 +191,10 @@ public class SpawnerAI : MonoBehaviour
 				if (j < 20)
 				{
 					CreateMob(Enemies[Cnt], spawnPoint, i);
-					AMAnalytics.EventManager.StartLevel (Application.loadedLevelName, "Normal");
+					if (i == 0)
+					{
+						AMAnalytics.EventManager.StartLevel (Application.loadedLevelName, "Normal");
+					}
 				}
 				else if (j >= 20 && j < 35)
 				{
@@ -322,7 +328,10 @@ public class SpawnerAI : MonoBehaviour
 				if (j < 10)
 				{
 					CreateMob(Enemies[Cnt + 2], spawnPoint, i);
-					AMAnalytics.EventManager.StartLevel (Application.loadedLevelName, "Normal");
+					if (i == 0)
+					{
+						AMAnalytics.EventManager.StartLevel (Application.loadedLevelName, "Normal");
+					}
 				}
 				else if (j >= 10 && j < 15)
 				{
@@ -428,7 +437,7 @@ public class SpawnerAI : MonoBehaviour
 				{
 					CreateMob(Enemies[5], spawnPoint, i);
 				}
-				else if (j >= 82)
+				else if (j >= 75)
 				{
 					CreateMob(Enemies[8], spawnPoint, i);
 				}
@@ -446,7 +455,7 @@ public class SpawnerAI : MonoBehaviour
 				{
 					CreateMob(Enemies[3], spawnPoint, i);
 				}
-				else if (j > 65)
+				else if (j >= 65)
 				{
 					CreateMob(Enemies[5], spawnPoint, i);
 				}
@@ -469,7 +478,10 @@ public class SpawnerAI : MonoBehaviour
 				if (j < 15)
 				{
 					CreateMob(Enemies[0], spawnPoint[0], i);
-					AMAnalytics.EventManager.StartLevel (Application.loadedLevelName, "Normal");
+					if (i == 0)
+					{
+						AMAnalytics.EventManager.StartLevel (Application.loadedLevelName, "Normal");
+					}
 				}
 				else if (j >= 15 && j < 35)
 				{
@@ -598,7 +610,10 @@ public class SpawnerAI : MonoBehaviour
 				if (j < 5)
 				{
 					CreateMob(Enemies[11], spawnPoint[0], i);
-					AMAnalytics.EventManager.StartLevel (Application.loadedLevelName, "Normal");
+					if (i == 0)
+					{
+						AMAnalytics.EventManager.StartLevel (Application.loadedLevelName, "Normal");
+					}
 				}
 				else if (j >= 5)
 				{
@@ -750,13 +765,16 @@ public class SpawnerAI : MonoBehaviour
 				if (j < 15)
 				{
 					CreateMob(Enemies[0], spawnPoint[0], i);
-					AMAnalytics.EventManager.StartLevel (Application.loadedLevelName, "Normal");
+					if (i == 0)
+					{
+						AMAnalytics.EventManager.StartLevel (Application.loadedLevelName, "Normal");
+					}
 				}
 				else if (j >= 15 && j < 35)
 				{
 					CreateMob(Enemies[2], spawnPoint[1], i);
 				}
-				else if (j > 35)
+				else if (j >= 35)
 				{
 					CreateMob(Enemies[4], spawnPoint[0], i, true);
 				}
@@ -770,7 +788,7 @@ public class SpawnerAI : MonoBehaviour
 				{
 					CreateMob(Enemies[5], spawnPoint[1], i);
 				}
-				else if (j > 25)
+				else if (j >= 25)
 				{
 					CreateMob(Enemies[6], spawnPoint[0], i);
 				}
@@ -899,7 +917,10 @@ public class SpawnerAI : MonoBehaviour
 				if (j < 20)
 				{
 					CreateMob(Enemies[0], spawnPoint[0], i, true);
-					AMAnalytics.EventManager.StartLevel (Application.loadedLevelName, "Normal");
+					if (i == 0)
+					{
+						AMAnalytics.EventManager.StartLevel (Application.loadedLevelName, "Normal");
+					}
 				}
 				else if (j >= 20)
 				{
@@ -972,7 +993,7 @@ public class SpawnerAI : MonoBehaviour
 	
 	void HardLevel(GameObject[] spawnPoint)
 	{
-		for (int i = 0; i < UnityEngine.Random.Range(10, 50); i++)
+		for (int i = 0, count = UnityEngine.Random.Range(10, 50); i < count; i++)
 			{
 			CreateMob(Enemies[UnityEngine.Random.Range(0, RandomUnits)], spawnPoint[UnityEngine.Random.Range(0, spawnPoint.Length)], i);
 			}

@@ -439,6 +439,10 @@ public class TurretMenu : MonoBehaviour {
 
 					asr.mute = false;
 				}
+				else{
+
+					asr.mute = true;
+				}
 
 				asr.Play();
 			}
