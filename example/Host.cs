@@ -104,7 +104,12 @@ public static class Host
 		Vector3 start = ScreenPoint (from), end = ScreenPoint (Find (w[1]));
 		Input.mousePosition = start;
 		Input.SetMouseButton (true);
-		Notify (from, "OnPress", true);
+		try {
+			Notify (from, "OnPress", true);
+		} catch (HostException) {
+			Input.SetMouseButton (false);
+			throw;
+		}
 		Engine.Step ();
 		for (int i = 1; i <= 10; i++) {
 			Input.mousePosition = start + (end - start) * (i / 10f);

@@ -51,6 +51,11 @@ public class BridgeTests
 		Assert.Contains ("EXCEPTION AT ADD LISTENER", log);
 		Assert.Contains ("AndroidJavaException", log);
 		Assert.EndsWith ("  result: False" + Environment.NewLine, AlraTec.AlraTec.DebugConsole);
+
+		b.DebugMode = false;
+		AlraTec.AlraTec.amLogger = null;
+		log = Play.Capture (() => b.AddAdListener ("AdHolder", "banner"));
+		Assert.Contains ("[ad SDK] addAdListener AdHolder banner", log);
 	}
 
 	[Fact]

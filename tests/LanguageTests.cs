@@ -28,4 +28,17 @@ public class LanguageTests
 		Play.Run ("click Level 1");
 		Assert.Equal ("Level 1", Play.Text ("LevelText"));
 	}
+
+	[Fact]
+	public void PolishAndChineseDevicesGetTheirOwnTextsWhenTheConfigOffersThem ()
+	{
+		string config = Play.Config (c => c.Replace ("\"EN\",", "\"EN\", \"PL\", \"ZH\","));
+		Play.Fresh ("UNITY_SYSTEM_LANGUAGE=Polish", config);
+		Play.Run ("wait 6", "click Play");
+		Assert.Equal ("POZIOMY ", Play.Text ("SelectLevel"));
+		Assert.Equal ("Sklep bonusów: ", Play.Get<MyWords> ("_GM").BonusShopLabel.text);
+		Play.Fresh ("UNITY_SYSTEM_LANGUAGE=ChineseSimplified", config);
+		Play.Run ("wait 6", "click Play");
+		Assert.Equal ("级别", Play.Text ("SelectLevel"));
+	}
 }

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -48,11 +46,7 @@ public class MenuTests
 	[Fact]
 	public void AConfigThatUnlocksOpensEveryLevelWhateverTheProgress ()
 	{
-		string data = Path.Combine (Path.GetTempPath (), "dtt-tests", Guid.NewGuid ().ToString ("N"));
-		string shipped = File.ReadAllText (Path.Combine (Application.dataPath, "StreamingAssets", "am_config.json"));
-		Directory.CreateDirectory (Path.Combine (data, "StreamingAssets"));
-		File.WriteAllText (Path.Combine (data, "StreamingAssets", "am_config.json"), shipped.Replace ("\"unlock\": false", "\"unlock\": true"));
-		Play.Fresh ("UNITY_DATA_PATH=" + data);
+		Play.Fresh (Play.Config (c => c.Replace ("\"unlock\": false", "\"unlock\": true")));
 		Play.Run ("wait 6", "click Play");
 		Assert.All (new[] { "Level 2", "Level 5", "Level 7" }, level => Assert.True (Play.Get<Collider> (level).enabled));
 		Play.Run ("click Level 7");

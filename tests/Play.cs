@@ -24,6 +24,16 @@ public static class Play
 		return Restart ();
 	}
 
+	/// <summary>The setting that points the game at a copy of the shipped config, edited.</summary>
+	public static string Config (Func<string, string> edit)
+	{
+		string data = Path.Combine (Path.GetTempPath (), "dtt-tests", Guid.NewGuid ().ToString ("N"));
+		string shipped = File.ReadAllText (Path.Combine (Application.dataPath, "StreamingAssets", "am_config.json"));
+		Directory.CreateDirectory (Path.Combine (data, "StreamingAssets"));
+		File.WriteAllText (Path.Combine (data, "StreamingAssets", "am_config.json"), edit (shipped));
+		return "UNITY_DATA_PATH=" + data;
+	}
+
 	// every static of the game and the engine as it stood before the first start
 	static readonly (FieldInfo, object)[] FirstValues = typeof(GameVars).Assembly.GetTypes ()
 		.Concat (typeof(Engine).Assembly.GetTypes ())

@@ -218,6 +218,10 @@ namespace UnityEngine
 		static void DestroyNow (Object obj)
 		{
 			if (obj.destroyed) return;
+			if (!(obj is GameObject) && !(obj is Component)) {
+				obj.destroyed = true;
+				return;
+			}
 			if (obj is Component comp && !(comp is Transform)) {
 				comp.destroyed = true;
 				if (comp is MonoBehaviour mb && mb.awoken) Call (mb, "OnDestroy");
@@ -399,7 +403,7 @@ namespace UnityEngine
 
 	public enum SystemLanguage
 	{
-		Chinese, Danish, English, Faroese, French, German, Hindi, Italian, Japanese, Korean,
+		Chinese, ChineseSimplified, ChineseTraditional, Danish, English, Faroese, French, German, Hindi, Italian, Japanese, Korean,
 		Norwegian, Polish, Portuguese, Russian, Spanish, Turkish, Unknown
 	}
 

@@ -47,10 +47,12 @@ public class Screenshot : MonoBehaviour {
 		}
 		catch {
 			Debug.Log("saveddddddddddd NE");
+			share = false;
 		}
 		if(share){
 			Sharing.share();
 		}
+		Destroy(screenShot);
 	}
 	
 	string saveTMPFile(Texture2D screenShot) {

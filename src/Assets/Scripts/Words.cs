@@ -248,7 +248,7 @@ public class Words : MonoBehaviour
                 MenuSelectLevelText = "NÍVEIS ";
                 MenuOptionsText = "OPÇÕES ";
 
-                TutorialText = "ОБУЧЕНИЕ";
+                TutorialText = "TUTORIAL ";
                 TutorialStep1Text = "Fase  1";
                 TutorialStep2Text = "Fase  2";
                 TutorialStep3Text = "Fase  3";
@@ -339,13 +339,13 @@ public class Words : MonoBehaviour
                 LevelText = "Poziom  ";
                 HardLevelText = "poziom nieograniczone";
 
-                BonusShop = "Loja de bônus: ";
-                BonusShopDesc = "            Toque no botão para melhorar e acrescentar ao seu inventário ";
-                BombDesc = "Destruir em pequeno raio  ";
-                IceDesc = "Congela todos os inimigos no mapa ";
-                AuraDesc = "Dá muitos bônus e fazer seus canhões mais rápido  ";
-                PurchaseText = "Pbter cristais  ";
-                ResetText = "Cancelar sobrecarga";
+                BonusShop = "Sklep bonusów: ";
+                BonusShopDesc = "            Dotknij przycisku ulepszenia i dodaj go do swojego ekwipunku ";
+                BombDesc = "Rani w małym promieniu  ";
+                IceDesc = "Zamraża wszystkich wrogów na mapie ";
+                AuraDesc = "Zwiększa obrażenia i szybkość ataku twoich dział  ";
+                PurchaseText = "Zdobądź kryształy  ";
+                ResetText = "Anuluj przeładowanie";
 
                 break;
 
@@ -489,7 +489,7 @@ public class Words : MonoBehaviour
                 LevelPauseText = "停止";
                 LevelTimeSpeedText = "スピード： ";
                 LevelNextWaveText = "次のウェーブ：\n ";
-                LevelWaveText = "次のウェーブ：\n ";
+                LevelWaveText = "ウェーブ：\n ";
                 LevelLastWaveText = "最後のウェーブ！";
                 HardLevelWaveText = "永遠ゲーム";
 

@@ -23,7 +23,9 @@ public static class WordsSelectLanguage
             case SystemLanguage.Portuguese: return "PT";
             case SystemLanguage.Polish: return "PL";
             case SystemLanguage.French: return "FR";
-            case SystemLanguage.Chinese: return "ZH";
+            case SystemLanguage.Chinese:
+            case SystemLanguage.ChineseSimplified:
+            case SystemLanguage.ChineseTraditional: return "ZH";
             case SystemLanguage.Japanese: return "JA";
             case SystemLanguage.Russian: return "RU";
             case SystemLanguage.Korean: return "KO";

@@ -99,6 +99,7 @@ public class Menu : MonoBehaviour {
         if (MoveMap.isBombUsed && gameObject.name == "BonusBomb") {
             MoveMap.isBombUsed = false;
             InAppScript.BombsCount--;
+            GameObject.Find("BonusBomb/Count").GetComponent<UILabel>().text = InAppScript.BombsCount.ToString();
             InAppScript.SaveSettings();
             TurnOffBonusButton();
         }
@@ -168,20 +169,20 @@ public class Menu : MonoBehaviour {
                 break;
             case "BonusIce":
                 if (InAppScript.FreezesCount > 0) {
-                    GameObject.Find("BonusIce/Count").GetComponent<UILabel>().text = InAppScript.FreezesCount.ToString();
                     AMAnalytics.EventManager.LootConsume("Ice", 1, "Freeze all enemies");
                     TurnOffBonusButton();
                     InAppScript.FreezesCount--;
+                    GameObject.Find("BonusIce/Count").GetComponent<UILabel>().text = InAppScript.FreezesCount.ToString();
                     InAppScript.SaveSettings();
                     StartCoroutine(FreezeAllEnemies(3.0f));
                 }
                 break;
             case "BonusAura":
                 if (InAppScript.AurasCount > 0) {
-                    GameObject.Find("BonusAura/Count").GetComponent<UILabel>().text = InAppScript.AurasCount.ToString();
                     AMAnalytics.EventManager.LootConsume("Bonus Damage", 1, "Give bonus damage to all towers");
                     TurnOffBonusButton();
                     InAppScript.AurasCount--;
+                    GameObject.Find("BonusAura/Count").GetComponent<UILabel>().text = InAppScript.AurasCount.ToString();
                     InAppScript.SaveSettings();
                     StartCoroutine(BonusAuraOnTowers(10.0f));
                 }
@@ -265,7 +266,7 @@ public class Menu : MonoBehaviour {
                     GameVars.waveDelayTimer = 0;
                 }
                 if (Application.loadedLevelName.Contains("HardLevel") && GameVars.hardLevelWavesCount < 1) {
-                    AMAnalytics.EventManager.StartLevel(Application.loadedLevelName, "Surviva;");
+                    AMAnalytics.EventManager.StartLevel(Application.loadedLevelName, "Survival");
                 }
                 break;
             case "Next":
@@ -455,7 +456,7 @@ public class Menu : MonoBehaviour {
         foreach (var enemy in GameVars.EnemyList) {
             var enm = enemy.GetComponent<EnemyAI>();
             enm.CurrentSpeed = 0;
-            var tmpColb = NGUITools.AddChild(enemy, enm.IceColb);
+            var tmpColb = enm.IceColb.transform.parent == enemy.transform ? enm.IceColb : NGUITools.AddChild(enemy, enm.IceColb);
             enm.IceColb = tmpColb;
             enm.IceColb.transform.localPosition = Vector3.zero;
             enm.IceColb.GetComponent<UISprite>().width = enemy.GetComponent<UISprite>().width;

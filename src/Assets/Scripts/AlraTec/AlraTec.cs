@@ -14,6 +14,8 @@ namespace AlraTec
 		public static event Action<string, float> ChangeStatus;
 		public static event Action EndShowStatus;
 
+		static GameObject statusRunner;
+
 		//стартовый попап SDK показывается, пока реклама не отключена
 		public static bool isShowStartPopup ()
 		{
@@ -23,8 +25,11 @@ namespace AlraTec
 		//по очереди показывает статусы, затем EndShowStatus (если не по кругу)
 		public static void SetStatus (string[] texts, bool loop)
 		{
-			GameObject go = new GameObject ("AlraTecStatus");
-			go.AddComponent<StatusRunner> ().StartCoroutine (ShowStatuses (texts, loop));
+			if (statusRunner != null) {
+				UnityEngine.Object.Destroy (statusRunner);
+			}
+			statusRunner = new GameObject ("AlraTecStatus");
+			statusRunner.AddComponent<StatusRunner> ().StartCoroutine (ShowStatuses (texts, loop));
 		}
 
 		static IEnumerator ShowStatuses (string[] texts, bool loop)
@@ -41,6 +46,7 @@ namespace AlraTec
 			if (EndShowStatus != null) {
 				EndShowStatus ();
 			}
+			UnityEngine.Object.Destroy (statusRunner);
 		}
 
 		//показывает межстраничную рекламу при выходе, если она есть; true - если показал

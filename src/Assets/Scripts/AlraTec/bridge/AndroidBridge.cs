@@ -156,10 +156,14 @@ namespace AlraTec
 			bool result = false;
 			if (playerActivityContext != null) {
 				try {
-					AlraTec.amLogger.Log ("TRYING TO ADD LISTENER");
+					if (AlraTec.amLogger != null) {
+						AlraTec.amLogger.Log ("TRYING TO ADD LISTENER");
+					}
 					result = playerActivityContext.CallStatic<bool> (ADD_AD_LISTENER, gameObjectName, bannerType);
 				} catch (System.Exception e) {
-					AlraTec.amLogger.Log ("EXCEPTION AT ADD LISTENER");
+					if (AlraTec.amLogger != null) {
+						AlraTec.amLogger.Log ("EXCEPTION AT ADD LISTENER");
+					}
 					result = false;
 					if (AlraTec.amLogger != null) {
 						AlraTec.amLogger.LogException (e);
