@@ -126,10 +126,10 @@ public class ImagePickerInterface : MonoBehaviour {
  
     public void saveImageToGallery(Texture2D screenShot)
     {
-        byte[] byt = screenShot.EncodeToPNG();
+        byte[] bytes = screenShot.EncodeToPNG();
         string filePath = getFilePath();
         Directory.CreateDirectory(getDirPath());
-        File.WriteAllBytes(filePath, byt);
+        File.WriteAllBytes(filePath, bytes);
         Debug.Log(string.Format("screenshot sucsess: {0}", filePath));
         lastScreenshot = filePath;
     }

@@ -7,7 +7,7 @@ using UnityEngine;
 public class Screenshot : MonoBehaviour {
   
 	public GameObject SavingP;
-	string hey;
+	string tmpFilePath;
 	
 	public void takeScreenshot() {
 		takeScreenshot(false);
@@ -62,19 +62,19 @@ public class Screenshot : MonoBehaviour {
 			byte[] bytes = screenShot.EncodeToPNG();
 			File.WriteAllBytes(Application.persistentDataPath 
                 + "/temp_screen.png", bytes);
-			hey = Application.persistentDataPath 
+			tmpFilePath = Application.persistentDataPath 
                 + "/temp_screen.png";
 		}catch{
 		     Debug.Log ("saveTMPFile ERROR2");
 		}
 		Debug.Log("saveTMPFile 3");
-		return hey;
+		return tmpFilePath;
 	}
 
 	void saveScreenshot(Texture2D screenShot)
 	{
-		ImagePickerInterface ii = GameObject.Find("_Gallery").GetComponent<ImagePickerInterface>();
-		ii.saveImageToGallery(screenShot);
+		ImagePickerInterface picker = GameObject.Find("_Gallery").GetComponent<ImagePickerInterface>();
+		picker.saveImageToGallery(screenShot);
 		StartCoroutine(save());
 	}
 	IEnumerator save()

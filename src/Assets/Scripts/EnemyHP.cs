@@ -12,7 +12,7 @@ public class EnemyHP : MonoBehaviour {
 	float maxBar;
 	float tParam;
 	float enemyPrc;
-	AudioSource deathSoundGameObject, enemySoundGameObject;
+	AudioSource deathSoundSource, enemySoundSource;
 	UISprite hpBarSprite;
 	GameObject tmpCoin;
 	GameObject deathAnimation;
@@ -39,8 +39,8 @@ public class EnemyHP : MonoBehaviour {
 		deathAnimation.GetComponent<UI2DSprite>().depth = gameObject.GetComponent<UISprite>().depth + 1;
 		maxBar = hpBar.transform.localScale.x;
 		tParam = 0;
-		enemySoundGameObject = gameObject.GetComponent<EnemyAI>().enemyAudioSource;
-		deathSoundGameObject = GameObject.Find ("deathSound").GetComponent<AudioSource>();
+		enemySoundSource = gameObject.GetComponent<EnemyAI>().enemyAudioSource;
+		deathSoundSource = GameObject.Find ("deathSound").GetComponent<AudioSource>();
 	}
 	
 	public void ChangeHP (float adjust) {
@@ -77,8 +77,8 @@ public class EnemyHP : MonoBehaviour {
 			}
 			GameVars.killedEnemies++;
 			GameVars.waveDelayTimer++;
-			deathSoundGameObject.clip = deathSounds[Random.Range(0,deathSounds.Length)];
-			deathSoundGameObject.Play();
+			deathSoundSource.clip = deathSounds[Random.Range(0,deathSounds.Length)];
+			deathSoundSource.Play();
 			if (Application.loadedLevelName != "HardLevel"){
 				tmpCoin.transform.localPosition = this.gameObject.transform.localPosition;
 				tmpCoin.SetActive(true);
@@ -89,18 +89,18 @@ public class EnemyHP : MonoBehaviour {
 			
 		}
 		if (GameVars.isOver == true || Navigation.timeScaling == 0 || Navigation.SoundEnabled == false){
-		deathSoundGameObject.mute = true;
+		deathSoundSource.mute = true;
 		}
 		else if (GameVars.isOver == false || Navigation.timeScaling == 1 || Navigation.SoundEnabled == true){
-		deathSoundGameObject.mute = false;
+		deathSoundSource.mute = false;
 		}
 	}
 	
 	void OnDestroy(){
 		GameVars.EnemyList.Remove(gameObject);
 		GameVars.EnemyCount --;
-		if (enemySoundGameObject != null){
-			enemySoundGameObject.GetComponent<EnemySound>().EnemiesCount --;
+		if (enemySoundSource != null){
+			enemySoundSource.GetComponent<EnemySound>().EnemiesCount --;
 		}
 		if (!deathCheck || Application.loadedLevelName == "HardLevel"){
 			Destroy(tmpCoin);

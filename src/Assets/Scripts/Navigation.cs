@@ -61,7 +61,7 @@ public class Navigation : MonoBehaviour
 	private GameObject Panel;
 	private GameObject SmallPanel;
 	
-	private float x;
+	private float panelX;
 	
     public static bool isQuitting;
     public static Navigation Instance;
@@ -292,7 +292,7 @@ public class Navigation : MonoBehaviour
 			GameVars.MenuCheck = false;			
             GameVars.PauseCheck = false;
 			
-			TweenPosition.Begin(Panel, 0.37f, new Vector2(x, Panel.transform.localPosition.y));
+			TweenPosition.Begin(Panel, 0.37f, new Vector2(panelX, Panel.transform.localPosition.y));
 			TweenPosition.Begin(SmallPanel, 0.37f, new Vector2(PlayerPrefs.GetFloat("SmallPanelXCoord"), SmallPanel.transform.localPosition.y));
 
 			TweenPosition.Begin(pauseWindow, 0.37f, new Vector2(-2297, pauseWindow.transform.localPosition.y));
@@ -312,7 +312,7 @@ public class Navigation : MonoBehaviour
 
 			PlayerPrefs.SetFloat("InfoPanelXCoord", InfoPanel.transform.localPosition.x);
 			
-			x = Panel.transform.localPosition.x;
+			panelX = Panel.transform.localPosition.x;
 			PlayerPrefs.SetFloat("SmallPanelXCoord", SmallPanel.transform.localPosition.x);
 
 			TweenPosition.Begin(Panel, 0.37f, new Vector2(1322.2f, Panel.transform.localPosition.y));

@@ -238,8 +238,8 @@ public class TurretAI : MonoBehaviour
 		float distance = 0;
 		GameObject target = null;
 
-		var SortedEnemyList = GameVars.EnemyList.ToArray();
-		foreach(GameObject go in SortedEnemyList){
+		var enemies = GameVars.EnemyList.ToArray();
+		foreach(GameObject go in enemies){
 			if(Vector2.Distance((Vector2)go.transform.localPosition ,(Vector2)gameObject.transform.localPosition) < distance || distance == 0){
 				distance = Vector2.Distance((Vector2)go.transform.localPosition ,(Vector2)gameObject.transform.localPosition);
 				target = go;

@@ -378,8 +378,8 @@ public class GameVars : MonoBehaviour {
             }
 
 
-			foreach(GameObject gors in disableObjects){
-				gors.SetActive(false);
+			foreach(GameObject disableObject in disableObjects){
+				disableObject.SetActive(false);
 			}
 
 			cnt++;
@@ -432,8 +432,8 @@ public class GameVars : MonoBehaviour {
             star.GetComponent<Animator>().SetTrigger("Move");
         }
 
-		foreach(GameObject gors in disableObjects){
-			gors.SetActive(false);
+		foreach(GameObject disableObject in disableObjects){
+			disableObject.SetActive(false);
 		}
 	
         if(Application.loadedLevelName != "HardLevel") {

@@ -10,16 +10,16 @@ public class InAppScript : MonoBehaviour {
                       iceCost = 49,
                       auraCost = 99;
 
-    private InAppShop func;
+    private InAppShop shop;
 
     void CleanStats() {
         PlayerPrefs.DeleteAll();
     }
 
 	void Start () {
-        func = new InAppShop();
+        shop = new InAppShop();
 
-        func.Init();
+        shop.Init();
 
         GetSettings();
 	}
@@ -52,24 +52,24 @@ public class InAppScript : MonoBehaviour {
 
     void ShowCount() {
 
-        foreach(UILabel crystalLabels in CrystalLabel) {
-            if(crystalLabels != null)
-                crystalLabels.text = CrystallsCount.ToString();
+        foreach(UILabel label in CrystalLabel) {
+            if(label != null)
+                label.text = CrystallsCount.ToString();
         }
 
-        foreach (UILabel bombLabels in BombLabel) {
-            if (bombLabels != null)
-                bombLabels.text = BombsCount.ToString();
+        foreach (UILabel label in BombLabel) {
+            if (label != null)
+                label.text = BombsCount.ToString();
         }
 
-        foreach (UILabel freezeLabels in FreezesLabel) {
-            if (freezeLabels != null)
-                freezeLabels.text = FreezesCount.ToString();
+        foreach (UILabel label in FreezesLabel) {
+            if (label != null)
+                label.text = FreezesCount.ToString();
         }
 
-        foreach (UILabel auraLabels in AurasLabel) {
-            if (auraLabels != null)
-                auraLabels.text = AurasCount.ToString();
+        foreach (UILabel label in AurasLabel) {
+            if (label != null)
+                label.text = AurasCount.ToString();
         }
     }
 

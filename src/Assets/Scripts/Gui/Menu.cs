@@ -42,7 +42,7 @@ public class Menu : MonoBehaviour {
 
     private float _buttonCooldown;
     private bool _isOnCooldown;
-    private Vector3 tmpGO;
+    private Vector3 panelPosition;
 
     private void Start() {
         _isOnCooldown = false;
@@ -203,15 +203,15 @@ public class Menu : MonoBehaviour {
                 break;
             case "ResetCooldowns":
                 if (GameVars.PlayerMoney >= 100) {
-                    var booleanIndirector = false;
+                    var anyButtonReset = false;
                     foreach (var button in PowerUpButtons.Where(button => !button.GetComponent<Collider>().enabled)) {
-                        booleanIndirector = true;
+                        anyButtonReset = true;
                         button.GetComponent<Collider>().enabled = true;
                         button.GetComponent<Menu>().ReloadImage.fillAmount = 0;
                         button.GetComponent<UISprite>().color = Color.white;
                         button.GetComponent<Menu>()._isOnCooldown = false;
                     }
-                    if (booleanIndirector) {
+                    if (anyButtonReset) {
                         GameVars.PlayerMoney -= 100;
                     }
                     AMAnalytics.EventManager.LootConsume("Reset bonuses", 1, "Reset bonuses");
@@ -220,9 +220,9 @@ public class Menu : MonoBehaviour {
             case "Shop":
                 SwitchBoolean(ShopWindow);
                 if (gameObject.transform.parent.name == "SmallInfoPanel") {
-                    var tmpGO1 = ShopWindow.transform.FindChild("Texture").gameObject;
-                    tmpGO1.GetComponent<TweenColor>().ResetToBeginning();
-                    tmpGO1.GetComponent<TweenColor>().PlayForward();
+                    var shopTexture = ShopWindow.transform.FindChild("Texture").gameObject;
+                    shopTexture.GetComponent<TweenColor>().ResetToBeginning();
+                    shopTexture.GetComponent<TweenColor>().PlayForward();
                 }
                 if (Application.loadedLevelName != "Menu") {
                     SwitchTimeScale();
@@ -348,9 +348,9 @@ public class Menu : MonoBehaviour {
                             break;
                         case "Help":
                             TutorialWindow.SetActive(true);
-                            var tmpGO2 = TutorialWindow.transform.FindChild("BlackScreen").gameObject;
-                            tmpGO2.GetComponent<TweenColor>().ResetToBeginning();
-                            tmpGO2.GetComponent<TweenColor>().PlayForward();
+                            var blackScreen = TutorialWindow.transform.FindChild("BlackScreen").gameObject;
+                            blackScreen.GetComponent<TweenColor>().ResetToBeginning();
+                            blackScreen.GetComponent<TweenColor>().PlayForward();
                             Time.timeScale = 0;
                             break;
                         case "Close":
@@ -384,27 +384,27 @@ public class Menu : MonoBehaviour {
                         case "PanelButton":
                             if (Navigation.panelState == Navigation.PanelStates.Open) {
                                 Navigation.panelState = Navigation.PanelStates.Close;
-                                tmpGO = gameObject.transform.parent.gameObject.transform.localPosition;
+                                panelPosition = gameObject.transform.parent.gameObject.transform.localPosition;
                                 TweenPosition.Begin(gameObject.transform.parent.gameObject, 0.5f,
                                     new Vector2(824.907f, gameObject.transform.parent.transform.localPosition.y));
                             }
                             else {
                                 Navigation.panelState = Navigation.PanelStates.Open;
-                                TweenPosition.Begin(gameObject.transform.parent.gameObject, 0.5f, tmpGO);
+                                TweenPosition.Begin(gameObject.transform.parent.gameObject, 0.5f, panelPosition);
                             }
                             HelpArrow = SwitchBoolean(HelpArrow);
                             break;
                         case "SmallPanelButton":
                             if (Navigation.smallPanelState == Navigation.PanelStates.Open) {
                                 Navigation.smallPanelState = Navigation.PanelStates.Close;
-                                tmpGO = gameObject.transform.parent.gameObject.transform.localPosition;
+                                panelPosition = gameObject.transform.parent.gameObject.transform.localPosition;
                                 TweenPosition.Begin(gameObject.transform.parent.gameObject, 0.5f,
                                     new Vector2(gameObject.transform.parent.transform.localPosition.x + 350,
                                         gameObject.transform.parent.transform.localPosition.y));
                             }
                             else {
                                 Navigation.smallPanelState = Navigation.PanelStates.Open;
-                                TweenPosition.Begin(gameObject.transform.parent.gameObject, 0.5f, tmpGO);
+                                TweenPosition.Begin(gameObject.transform.parent.gameObject, 0.5f, panelPosition);
                             }
                             break;
                         default: {

@@ -65,11 +65,11 @@ public class MoveMap : MonoBehaviour {
     private System.Collections.IEnumerator BombFly() {
         Menu.IsBombActive = false;
         isBombUsed = true;
-        var fltime = 0.3f;
+        var flightTime = 0.3f;
         Vector3 oldPos = Bomb.transform.localPosition;
-        TweenPosition.Begin(Bomb, fltime, BombRadius.transform.localPosition);
+        TweenPosition.Begin(Bomb, flightTime, BombRadius.transform.localPosition);
 
-        yield return new WaitForSeconds(fltime);
+        yield return new WaitForSeconds(flightTime);
 
         Collider[] hitColliders = Physics.OverlapSphere(BombRadius.transform.position, 0.1f);
 
@@ -87,7 +87,7 @@ public class MoveMap : MonoBehaviour {
             BombSound.Play();
         }
 
-        yield return new WaitForSeconds(fltime);
+        yield return new WaitForSeconds(flightTime);
         BombAnimation.SetActive(false);
         Bomb.transform.localPosition = oldPos;
         AMAnalytics.EventManager.LootConsume("Bomb", 1, "Throw a bomb to enemies");

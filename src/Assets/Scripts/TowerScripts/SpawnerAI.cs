@@ -1002,23 +1002,23 @@ public class SpawnerAI : MonoBehaviour
 	
 	void CreateMob(GameObject mob, GameObject spawnPoint, int i)
 	{
-		var tr = NGUITools.AddChild(Root, mob);
+		var enemy = NGUITools.AddChild(Root, mob);
 		_sprite = mob.GetComponent<UISprite>();
 		var w = Mathf.Sqrt(Mathf.Pow(_sprite.width, 2) + Mathf.Pow(_sprite.height, 2));
-		tr.transform.localPosition = new Vector2(spawnPoint.transform.localPosition.x - i * w, spawnPoint.transform.localPosition.y + i * w);
-		tr.GetComponent<EnemyAI>().spawnPoint = spawnPoint;
+		enemy.transform.localPosition = new Vector2(spawnPoint.transform.localPosition.x - i * w, spawnPoint.transform.localPosition.y + i * w);
+		enemy.GetComponent<EnemyAI>().spawnPoint = spawnPoint;
 	}
 	
 	protected virtual void CreateMob(GameObject mob, GameObject spawnPoint, int i, bool speedChange)
 	{
-		var tr = NGUITools.AddChild(Root, mob);
+		var enemy = NGUITools.AddChild(Root, mob);
 		_sprite = mob.GetComponent<UISprite>();
 		var w = Mathf.Sqrt(Mathf.Pow(_sprite.width, 2) + Mathf.Pow(_sprite.height, 2));
-		tr.transform.localPosition = new Vector2(spawnPoint.transform.localPosition.x - i * w, spawnPoint.transform.localPosition.y + i * w);
-		tr.GetComponent<EnemyAI>().spawnPoint = spawnPoint;
+		enemy.transform.localPosition = new Vector2(spawnPoint.transform.localPosition.x - i * w, spawnPoint.transform.localPosition.y + i * w);
+		enemy.GetComponent<EnemyAI>().spawnPoint = spawnPoint;
 		if (speedChange)
 		{
-			tr.GetComponent<EnemyAI>().CurrentSpeed += tr.GetComponent<EnemyAI>().CurrentSpeed * 1.5f;
+			enemy.GetComponent<EnemyAI>().CurrentSpeed += enemy.GetComponent<EnemyAI>().CurrentSpeed * 1.5f;
 		}
 	}
 }

@@ -10,7 +10,7 @@ public class StartParser : MonoBehaviour
 {
     public GameObject loading_gameObject;
 
-    private bool customoCodeIsInitialized;
+    private bool customCodeIsInitialized;
     private bool parsingIsFinished;
     
     private UILabel _statusLabel;
@@ -46,7 +46,7 @@ public class StartParser : MonoBehaviour
 
     private void OnCustomCodeInitialized()
     {
-        customoCodeIsInitialized = true;
+        customCodeIsInitialized = true;
         
         TryShowStatus();
     }
@@ -74,7 +74,7 @@ public class StartParser : MonoBehaviour
     
     private void TryShowStatus()
     {
-        if (customoCodeIsInitialized && parsingIsFinished)
+        if (customCodeIsInitialized && parsingIsFinished)
         {
             bool needShowStatus = AlraTec.AlraTec.isShowStartPopup();
 
