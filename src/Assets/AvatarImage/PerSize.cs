@@ -8,7 +8,7 @@ public class PerSize : MonoBehaviour
 	void Awake(){
 		height = Screen.height;
 		width = Screen.width;
-		perSize = (float)height/width;
+		perSize = height/width;
 		if (perSize > 1.76f && perSize < 1.78f) {
 		} 
 		else if		(perSize > 1.45f && perSize < 1.55f) { //3:2

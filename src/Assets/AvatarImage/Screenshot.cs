@@ -21,7 +21,7 @@ public class Screenshot : MonoBehaviour {
 		try{
 			StartCoroutine(_takeScreenshot(share));
 		}
-		catch (Exception e){
+		catch (Exception){
 
 		}
 	}

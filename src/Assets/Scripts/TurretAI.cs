@@ -108,7 +108,7 @@ public class TurretAI : MonoBehaviour
 			}
 
 			if(currentTarget != null){
-				var dist = Vector2.Distance((Vector2)gameObject.transform.localPosition, (Vector2)currentTarget.transform.localPosition);
+				var dist = Vector2.Distance(gameObject.transform.localPosition, currentTarget.transform.localPosition);
 
 				if(dist > minDistance && maxDistance > dist){
 					var rot = Quaternion.LookRotation(transform.localPosition - currentTarget.transform.localPosition, Vector3.forward);
@@ -181,9 +181,7 @@ public class TurretAI : MonoBehaviour
 
 								EnemyHP en = currentTarget.GetComponent<EnemyHP>();
 								if (en != null)
-									en.ChangeHP(-(gameObject.GetComponent<TurretAI>().Damage),gameObject.GetComponent<TurretHP>().towerType);
-
-								ammo = ammo;
+									en.ChangeHP(-Damage,gameObject.GetComponent<TurretHP>().towerType);
 							}
 
 							shootTimer = shootCooldown;
@@ -240,8 +238,8 @@ public class TurretAI : MonoBehaviour
 
 		var enemies = GameVars.EnemyList.ToArray();
 		foreach(GameObject go in enemies){
-			if(Vector2.Distance((Vector2)go.transform.localPosition ,(Vector2)gameObject.transform.localPosition) < distance || distance == 0){
-				distance = Vector2.Distance((Vector2)go.transform.localPosition ,(Vector2)gameObject.transform.localPosition);
+			if(Vector2.Distance(go.transform.localPosition ,gameObject.transform.localPosition) < distance || distance == 0){
+				distance = Vector2.Distance(go.transform.localPosition ,gameObject.transform.localPosition);
 				target = go;
 			}
 		}

@@ -155,7 +155,7 @@ public class TurretMenu : MonoBehaviour {
 				TurretAI at = Tower.GetComponent<TurretAI>();
 				at.Ground = TowerPlace;
 
-				GameVars.PlayerMoney -= at.GetComponent<TurretAI>().TowerPrice;
+				GameVars.PlayerMoney -= at.TowerPrice;
 			}
 
 			Tower.tag = "placed";
@@ -200,16 +200,10 @@ public class TurretMenu : MonoBehaviour {
 
 				if(Input.GetMouseButton(0)){
 
-					UICursor go;
-
-
 					if(!tmpTower.GetComponent<UICursor>()){
 
-						go = tmpTower.AddComponent<UICursor>();
+						tmpTower.AddComponent<UICursor>();
 
-					}
-					else{
-						go = tmpTower.GetComponent<UICursor>();
 					}
 
 					tmpTower.transform.localScale = new Vector3(1f, 1f, 1f);

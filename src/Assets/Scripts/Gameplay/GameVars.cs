@@ -99,7 +99,7 @@ public class GameVars : MonoBehaviour {
 
         CoinPrefab = Coin;
 
-        LevelText.text = Words.LevelText + "" + lev;
+        LevelText.text = Words.LevelText + lev;
 
 		if(Application.loadedLevelName == "HardLevel")
 			LevelText.text = Words.HardLevelText;
@@ -260,7 +260,7 @@ public class GameVars : MonoBehaviour {
         }
 
         #region Main UI changes
-        MoneyText.text = "" + PlayerMoney.ToString("F0");
+        MoneyText.text = PlayerMoney.ToString("F0");
 
         LifeText.text = BaseLife.ToString() + "%";
 
