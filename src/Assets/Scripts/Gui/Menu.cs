@@ -456,8 +456,7 @@ public class Menu : MonoBehaviour {
         foreach (var enemy in GameVars.EnemyList) {
             var enm = enemy.GetComponent<EnemyAI>();
             enm.CurrentSpeed = 0;
-            var tmpColb = enm.IceColb.transform.parent == enemy.transform ? enm.IceColb : NGUITools.AddChild(enemy, enm.IceColb);
-            enm.IceColb = tmpColb;
+            enm.IceColb = enm.IceColb.transform.parent == enemy.transform ? enm.IceColb : NGUITools.AddChild(enemy, enm.IceColb);
             enm.IceColb.transform.localPosition = Vector3.zero;
             enm.IceColb.GetComponent<UISprite>().width = enemy.GetComponent<UISprite>().width;
             enm.IceColb.GetComponent<UISprite>().height = enemy.GetComponent<UISprite>().height;
